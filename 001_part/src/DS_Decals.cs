@@ -1,0 +1,13 @@
+using UnityEngine;
+
+public class DS_Decals : Edelweiss.DecalSystem.Decals
+{
+	/// <summary>
+	/// Adds this project's renderer subclass so decals get a concrete component type.
+	/// </summary>
+	protected override Edelweiss.DecalSystem.DecalsMeshRenderer AddDecalsMeshRendererComponentToGameObject( GameObject a_GameObject )
+	{
+		Edelweiss.DecalSystem.DecalsMeshRenderer _result = a_GameObject.AddComponent<DS_DecalsMeshRenderer>();
+		return _result;
+	}
+}

@@ -1,0 +1,17 @@
+using UnityEngine;
+
+[System.Serializable]
+public class JSUseExample : MonoBehaviour {
+
+public void OnGUI () { 
+   // The message needs a receiver named ConnectToPlaySertivce on this object.
+   if (GUI.Button(new Rect(10,70,200,70), "Connect")) 
+      this.gameObject.SendMessage("ConnectToPlaySertivce");
+}    
+public void PlayerConnectd (){
+    Debug.Log("Player Connected Event received");
+} 
+public void PlayerDisconected (){
+    Debug.Log("Player Disconected Event received");
+} 
+}
