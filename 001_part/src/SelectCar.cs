@@ -53,8 +53,8 @@ else {
 
 // Use this for initialization
 void Start () {	
-counter  = PlayerPrefs.GetInt("ChoseCarInt");
-// Ileri moves one step forward from the saved index, wrapping to 0 after the last car.
+// Ileri moves one step forward, so it starts one before the saved index to show the saved car.
+counter  = PlayerPrefs.GetInt("ChoseCarInt") - 1;
 Ileri();
 
 Load();

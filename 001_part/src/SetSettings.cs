@@ -53,6 +53,7 @@ public void LoadSetting () {
 		__control = PlayerPrefs.GetString("control");
 		// The value must be "True" or "False" as SaveSetting writes it.
 		_smartCar = bool.Parse(PlayerPrefs.GetString("smartCar"));
+		_DAMAGE = bool.Parse(PlayerPrefs.GetString("DAMAGE"));
 		
 		smartCar.value = _smartCar;
 		DAMAGE.value = _DAMAGE;

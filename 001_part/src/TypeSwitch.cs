@@ -42,7 +42,7 @@ public class TypeSwitch : MonoBehaviour
 	{
 		PlayerPrefs.SetString("isMission", "False");
 		PlayerPrefs.SetString("isRace", "True");
-		PlayerPrefs.SetString("isDrift", "False");
+		PlayerPrefs.SetString("isFree", "False");
 		PlayerPrefs.Save();
 	}
 }

@@ -4,6 +4,7 @@ using System.IO;
 
 
 public class InternetController : MonoBehaviour {
+	public string address = "http://www.google.com";
 	
 	// Use this for initialization
 	void Awake () {
@@ -24,7 +25,7 @@ public class InternetController : MonoBehaviour {
 		{
 			client = new WebClient();
 			// Any exception, such as no network or a failed lookup, makes this report offline.
-			stream = client.OpenRead("http://www.google.com");
+			stream = client.OpenRead(address);
 			return true;	
 		}
 		catch

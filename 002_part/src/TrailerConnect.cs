@@ -18,15 +18,14 @@ public void Start	()	{
 }
 /// <summary>
 /// Toggles the hitch: it either attaches the nearest "Trailer" within 10 units or releases the
-/// current one. It always returns false.
+/// current one. It returns the hitch state.
 /// </summary>
 public bool Connect	()	{
 	trailer = car.newTow;
 	if(!connect)	{
+		distance = 1000;
 		for (int i = 0; i < trailers.Length; i++)	{
 			newDistance = Vector3.Distance(transform.position, trailers[i].transform.position);
-			// distance is never reset, so a later search only takes a trailer closer than any seen
-			// before.
 			if(newDistance < distance)	{
 				distance = newDistance;
 				mostClosest = trailers[i];
@@ -51,6 +50,6 @@ public bool Connect	()	{
 		car.newTow = null;
 		connect = false;
 	}
-	return false;
+	return connect;
 }
 }
