@@ -120,7 +120,7 @@ namespace UnityEngine
 		float playingUntil;
 		public bool isPlaying { get { return Time.time < playingUntil; } }
 		public void Play() { playingUntil = Time.time + clip.length; }
-		public void PlayOneShot(AudioClip clip, float volumeScale) { playingUntil = Math.Max(playingUntil, Time.time + clip.length); }
+		public void PlayOneShot(AudioClip clip) { playingUntil = Math.Max(playingUntil, Time.time + clip.length); }
 	}
 
 	public class Rigidbody : Component

@@ -71,6 +71,11 @@ public class MenuTests : Scene
 		s.UnLockCar();
 		Assert.Equal(200, PlayerPrefs.GetFloat("MaxScore1"));
 		Assert.Equal(1000, s.scoreList[2]);
+		PlayerPrefs.SetFloat("MaxScore1", 1000);
+		s.UnLockCar();
+		s = CarSelect(3);
+		Frames();
+		Assert.Equal(new float[3], s.scoreList);
 	}
 
 	[Theory]
@@ -273,7 +278,10 @@ public class MenuTests : Scene
 	public void QualityChangeStoresItAndWarnsInsteadOfReloading()
 	{
 		SetSettings s = Settings();
+		// First launch: nothing is saved yet.
+		PlayerPrefs.DeleteAll();
 		Frames();
+		Assert.False(s.smartCar.value || s.DAMAGE.value);
 		Assert.Equal(QualitySettings.names[QualitySettings.GetQualityLevel()], s.quality.value);
 		s.quality.value = "Beautiful";
 		s.SwitchValue();

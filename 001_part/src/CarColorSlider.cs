@@ -12,6 +12,7 @@ public class CarColorSlider : MonoBehaviour {
 	public int choseColor;
 	
 	private void Awake () {
+		chosenCar = PlayerPrefs.GetInt("ChoseCarInt");
 		sliderValue.value = sliderVal = PlayerPrefs.GetFloat("CarColor");
 		choseColor = PlayerPrefs.GetInt("Color");
 		if(textureParent)
@@ -19,7 +20,6 @@ public class CarColorSlider : MonoBehaviour {
 		// The saved colour index selects a child texture, so it must stay below the child count.
 		if(textureParent)
 			_SetColor(textures[choseColor]);
-		chosenCar = PlayerPrefs.GetInt("ChoseCarInt");
 	}
 	
 	private void Update () {

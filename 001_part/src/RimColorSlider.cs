@@ -16,6 +16,7 @@ public class RimColorSlider : MonoBehaviour {
 	
 	private void Start () {
 		sliderValue.value = PlayerPrefs.GetFloat("RimColor");
+		chosenCar = PlayerPrefs.GetInt("ChoseCarInt");
 		SetColor();
 	}
 	

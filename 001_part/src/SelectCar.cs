@@ -136,8 +136,9 @@ for (int i = 1; i < scoreList.Length; i ++)
 		if(!_Control)
 			i = scoreList.Length;
 	}
-// Seeds prices only when every entry from index 1 is 0, as when nothing is stored yet.
-if(_Control)
+// Seeds prices only when every entry from index 1 is 0 and nothing is stored yet, so cars the
+// player bought all stay unlocked.
+if(_Control && !PlayerPrefs.HasKey(carList[1].name))
 	for (int i = 1; i < scoreList.Length; i ++)
 	{
 		if(artir)

@@ -51,9 +51,9 @@ public void LoadSetting () {
 		_camH = PlayerPrefs.GetFloat("CamH")/5;
 		_camW = PlayerPrefs.GetFloat("CamW")/20;
 		__control = PlayerPrefs.GetString("control");
-		// The value must be "True" or "False" as SaveSetting writes it.
-		_smartCar = bool.Parse(PlayerPrefs.GetString("smartCar"));
-		_DAMAGE = bool.Parse(PlayerPrefs.GetString("DAMAGE"));
+		// SaveSetting writes "True" or "False"; before the first save nothing is stored and both stay false.
+		bool.TryParse(PlayerPrefs.GetString("smartCar"), out _smartCar);
+		bool.TryParse(PlayerPrefs.GetString("DAMAGE"), out _DAMAGE);
 		
 		smartCar.value = _smartCar;
 		DAMAGE.value = _DAMAGE;

@@ -30,8 +30,8 @@ public void Update()
 	}
 	_fwd = ControlCollision(fwd, fwd.transform.position, Vector3.forward, reach * 2, "TIR", Color.blue);
 	// hit holds the result of the last cast, the fwd ray. Speed changes only when that ray struck
-	// something, and m/s is converted to km/h (×3.6).
-	if(hit.transform)
+	// something with a Rigidbody, and m/s is converted to km/h (×3.6).
+	if(hit.transform && hit.transform.GetComponent<Rigidbody>())
 		speed = hit.transform.GetComponent<Rigidbody>().velocity.magnitude * 3.6f;
 	// Parked needs the front ray on "TIR", all four trailer rays, and under 1 km/h.
 	parked = (_fwd && _sensors[0] && _sensors[1] && _sensors[2] && _sensors[3] && (speed < 1));

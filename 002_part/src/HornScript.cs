@@ -14,7 +14,7 @@ public class HornScript : MonoBehaviour {
 
 		// Skips the tap while the horn is still sounding, so taps never stack.
 		if (!horn.isPlaying) {
-			horn.PlayOneShot (hornClip, hornClip.length);
+			horn.PlayOneShot (hornClip);
 		}
 	}
 
