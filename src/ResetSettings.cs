@@ -53,15 +53,6 @@ _secondColorUpdate = PlayerPrefs.GetFloat("SSliderColor");
 _colorUpdate = PlayerPrefs.GetFloat("CarColor");
 _rimColorUpdate = PlayerPrefs.GetFloat("RimColor");
 
-_suspensionTypeUpdate = _suspensionTypeUpdate;
-_helezonUpdate = _helezonUpdate;
-_camberUpdate = _camberUpdate;
-
-_firstColorUpdate = _firstColorUpdate;
-_secondColorUpdate = _secondColorUpdate;
-_colorUpdate = _colorUpdate;
-_rimColorUpdate = _rimColorUpdate;
-
 print(_helezonUpdate.ToString("0.00"));
 
 

@@ -1,5 +1,4 @@
 using UnityEngine;
-using System.Collections.Generic; 
 
 public class SetSettings : MonoBehaviour {
 
@@ -20,8 +19,6 @@ string __control;
 bool onValueC;
 float _camH;
 float _camW;
-
-private static Dictionary<string, int> pc;
 
 void Start () {
 
