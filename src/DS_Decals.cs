@@ -7,7 +7,6 @@ public class DS_Decals : Edelweiss.DecalSystem.Decals
 	/// </summary>
 	protected override Edelweiss.DecalSystem.DecalsMeshRenderer AddDecalsMeshRendererComponentToGameObject( GameObject a_GameObject )
 	{
-		Edelweiss.DecalSystem.DecalsMeshRenderer _result = a_GameObject.AddComponent<DS_DecalsMeshRenderer>();
-		return _result;
+		return a_GameObject.AddComponent<DS_DecalsMeshRenderer>();
 	}
 }

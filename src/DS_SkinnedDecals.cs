@@ -8,7 +8,6 @@ public class DS_SkinnedDecals : Edelweiss.DecalSystem.SkinnedDecals
 	/// </summary>
 	protected override Edelweiss.DecalSystem.SkinnedDecalsMeshRenderer AddSkinnedDecalsMeshRendererComponentToGameObject( GameObject a_GameObject )
 	{
-		Edelweiss.DecalSystem.SkinnedDecalsMeshRenderer _result = a_GameObject.AddComponent<DS_SkinnedDecalsMeshRenderer>();
-		return _result;
+		return a_GameObject.AddComponent<DS_SkinnedDecalsMeshRenderer>();
 	}
 }

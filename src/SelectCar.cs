@@ -93,12 +93,12 @@ for (int i = 1; i < scoreList.Length; i ++)
 		if(artir){
 			// With artir set, any locked car not at its step price is reset to it; with artisMik
 			// 500, car 3 gets 1500. Unlocked cars stay at 0.
-			resetScoreList = (scoreList[i] < artisMik * i || scoreList[i] > artisMik * i) && scoreList[i] != 0 ? true : false;
+			resetScoreList = (scoreList[i] < artisMik * i || scoreList[i] > artisMik * i) && scoreList[i] != 0;
 			if(resetScoreList)
 				scoreList[i] = artisMik * i;
 		}
 		else {
-			resetScoreList = scoreList[i] != artisMik && scoreList[i] != 0 ? true : false;
+			resetScoreList = scoreList[i] != artisMik && scoreList[i] != 0;
 			if(resetScoreList)
 				scoreList[i] = artisMik;
 		}
@@ -131,7 +131,7 @@ for (int i = 0; i < scoreList.Length; i ++)
 public void Control () {
 for (int i = 1; i < scoreList.Length; i ++)
 	{
-		_Control = scoreList[i] == 0 ? true : false;
+		_Control = scoreList[i] == 0;
 		// Stops at the first nonzero price.
 		if(!_Control)
 			i = scoreList.Length;
